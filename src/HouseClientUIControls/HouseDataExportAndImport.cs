@@ -700,6 +700,7 @@ namespace HouseClientUIControls
                             {
                                 HouseDbHelper.SaveHouseData(d, false, false);
                                 LocalVerionManager.Instance.UpdateVersion(item.Value, HouseVersionAction.Update);
+                                ++succCount;
                             }
                         }
                     }

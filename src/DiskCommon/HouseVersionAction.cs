@@ -1,0 +1,8 @@
+namespace DiskCommon
+{
+    /// <summary>房屋数据变化类型</summary>
+    public enum HouseVersionAction
+    {
+        Update
+    }
+}

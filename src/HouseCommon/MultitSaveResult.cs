@@ -1,0 +1,9 @@
+namespace HouseCommon
+{
+    /// <summary>批量保存结果</summary>
+    public class MultitSaveResult
+    {
+        public int SuccCount;
+        public string Msg;
+    }
+}
