@@ -67,9 +67,12 @@ namespace HouseClient
                 {
                     while (reader.Read())
                     {
-                        HouseData house = Serializer.Deserialize<HouseData>(new MemoryStream((byte[])reader["Data"]));
-                        house.DbId = reader.GetInt32(0);
-                        list.Add(house);
+                        using (MemoryStream ms = new MemoryStream((byte[])reader["Data"]))
+                        {
+                            HouseData house = Serializer.Deserialize<HouseData>(ms);
+                            house.DbId = reader.GetInt32(0);
+                            list.Add(house);
+                        }
                     }
                 }
             }
