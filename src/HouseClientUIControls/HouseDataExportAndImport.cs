@@ -223,6 +223,7 @@ namespace HouseClientUIControls
                             else
                             {
                                 ShowTip("下载房源失败");
+                                btnExport.Enabled = true;
                             }
                         };
                     CouldHelper.DownloadList(list, callback);
@@ -415,6 +416,7 @@ namespace HouseClientUIControls
                         {
                             _invokeControl.Invoke(_refreshHander, this, null);
                         }
+                        Close();
                     };
                 NetSaveHouseDataList(list, callback);
             }
@@ -642,6 +644,7 @@ namespace HouseClientUIControls
                             {
                                 _invokeControl.Invoke(_refreshHander, this, null);
                             }
+                            Close();
                         };
                     NetSaveHouseDataList(list, callback);
                 }

@@ -26,8 +26,9 @@ namespace HouseClientUIControls.Tests
             Driver.Click(Driver.Open("export"), "btnExport", file);
 
             int firstId = NextServerId();
-            var messages = Driver.Click(Driver.Open("import", "net"), "btnImport", file);
-            Assert.Equal(new[] { "成功导入 2 条数据，建议您修改后再发布" }, messages);
+            var dialog = Driver.Open("import", "net");
+            Assert.Equal(new[] { "成功导入 2 条数据，建议您修改后再发布" }, Driver.Click(dialog, "btnImport", file));
+            Assert.True(dialog.IsDisposed);
 
             string downloaded = Path.Combine(work, "downloaded.fkt");
             Assert.Empty(Driver.Click(Driver.Open("export", "net", firstId.ToString(), (firstId + 1).ToString()), "btnExport", downloaded));
@@ -43,7 +44,9 @@ namespace HouseClientUIControls.Tests
         public void NetExportOfUnknownHouseTellsDownloadFailed()
         {
             Driver.Reset();
-            Assert.Equal(new[] { "下载房源失败" }, Driver.Click(Driver.Open("export", "net", "99999"), "btnExport", null));
+            var dialog = Driver.Open("export", "net", "99999");
+            Assert.Equal(new[] { "下载房源失败" }, Driver.Click(dialog, "btnExport", null));
+            Assert.True(Driver.Find<Button>(dialog, "btnExport").Enabled);
         }
 
         [Fact]
@@ -58,6 +61,7 @@ namespace HouseClientUIControls.Tests
             dialog = Driver.Open("import", "net");
             Driver.Find<RadioButton>(dialog, "rb_Local").Checked = true;
             Assert.Equal(new[] { "成功导入 2 条数据，建议您修改后再发布" }, Driver.Click(dialog, "btnImport", null));
+            Assert.True(dialog.IsDisposed);
         }
     }
 }
