@@ -16,7 +16,7 @@ namespace HouseClientUIControls
 {
     public partial class HouseDataExportAndImport : BaseForm
     {
-        bool _isExpert = false;
+        bool _isExport = false;
         List<HouseData> _datas = null;
         Control _invokeControl = null;
         HouseClient.Action<object, EventArgs> _refreshHander;
@@ -31,24 +31,24 @@ namespace HouseClientUIControls
         /// <summary>
         /// 初始化窗口
         /// </summary>
-        /// <param name="isExpert">是否要导出功能</param>
+        /// <param name="isExport">是否要导出功能</param>
         /// <param name="list"></param>
         /// <param name="refreshHander"></param>
         /// <param name="invokeControl"></param>
-        public void Initial(bool isExpert, List<HouseData> list, HouseClient.Action<object, EventArgs> refreshHander, Control invokeControl)
+        public void Initial(bool isExport, List<HouseData> list, HouseClient.Action<object, EventArgs> refreshHander, Control invokeControl)
         {
-            _isExpert = isExpert;
-            if (!_isExpert)
+            _isExport = isExport;
+            if (!_isExport)
             {
                 this.Size = new System.Drawing.Size(380, 235);
             }
-            groupBox1.Visible = isExpert;
+            groupBox1.Visible = isExport;
             if (HouseGlobal.CurrentUser.SaveModel != HouseSaveMode.NetSave)
             {
                 rb_Local.Visible = false;
                 label4.Visible = false;
             }
-            groupBox2.Visible = !isExpert;
+            groupBox2.Visible = !isExport;
             _datas = list;
             _refreshHander = refreshHander;
             _invokeControl = invokeControl;
@@ -106,7 +106,7 @@ namespace HouseClientUIControls
             }
             return list;
         }
-        void InnerExpert(List<HouseData> ret)
+        void InnerExport(List<HouseData> ret)
         {
             if (ret.Count > 0)
             {
@@ -218,7 +218,7 @@ namespace HouseClientUIControls
                         {
                             if (dList.Count > 0)
                             {
-                                InnerExpert(dList);
+                                InnerExport(dList);
                             }
                             else
                             {
@@ -230,7 +230,7 @@ namespace HouseClientUIControls
                 }
                 else
                 {
-                    InnerExpert(list);
+                    InnerExport(list);
                 }
             }
             else
