@@ -83,10 +83,9 @@ namespace HouseClientUIControls
                 List<HouseData> ret = new List<HouseData>(list.Count);
                 foreach (HouseData item in list)
                 {
-                    var d = item;
-                    if (!d.IsOtherAgent)
+                    if (!item.IsOtherAgent)
                     {
-                        ret.Add(d);
+                        ret.Add(item);
                     }
                 }
                 return ret;
@@ -96,10 +95,9 @@ namespace HouseClientUIControls
                 List<HouseData> ret = new List<HouseData>(list.Count);
                 foreach (HouseData item in list)
                 {
-                    var d = item;
-                    if (d.IsOtherAgent)
+                    if (item.IsOtherAgent)
                     {
-                        ret.Add(d);
+                        ret.Add(item);
                     }
                 }
                 return ret;
@@ -342,9 +340,9 @@ namespace HouseClientUIControls
         /// <summary>
         /// 指定房源数据转换为带图片的xml文件
         /// </summary>
-        /// <param name="d"></param>
+        /// <param name="housedata"></param>
         /// <returns></returns>
-        public static byte[] GetHouseDataXml(HouseData d)
+        public static byte[] GetHouseDataXml(HouseData housedata)
         {
             using (var ms = new MemoryStream(128000))
             {
@@ -352,7 +350,6 @@ namespace HouseClientUIControls
                 xtw.WriteStartDocument();
                 xtw.WriteStartElement("root");
                 xtw.WriteStartElement("housedata");
-                var housedata = d;
                 List<HouseImage> imagePaths = housedata.AllImagesWithoutDefault;
                 xtw.WriteStartElement("data");
                 byte[] buffer = Disk115Helper.Instance.GetHouseData(housedata);
@@ -536,9 +533,9 @@ namespace HouseClientUIControls
                                                 imgPathList.Add(path);
                                             }
                                         }
-                                        catch (Exception ex2)
+                                        catch (Exception ex)
                                         {
-                                            DiskLogManager.Error("DiskCommon_Import_" + ex2.ToString());
+                                            DiskLogManager.Error("DiskCommon_Import_" + ex.ToString());
                                             housedata = null;
                                         }
                                         break;
