@@ -14,7 +14,7 @@ namespace DiskCommon
         {
             lock (_lock)
             {
-                File.AppendAllText(Path.Combine(CityManager.CurrentPath, "error.log"), DateTime.Now.ToString(HouseDataVersion.DataFormat) + " " + text + Environment.NewLine);
+                File.AppendAllText(Path.Combine(CityManager.CurrentPath, "error.log"), DateTime.Now.ToString(HouseDataVersion.DateFormat) + " " + text + Environment.NewLine);
             }
         }
     }

@@ -17,11 +17,11 @@ namespace DiskCommon
         public DateTime VDate;
 
         /// <summary>格式</summary>
-        public static readonly string DataFormat = "yyyy-MM-dd HH:mm:ss";
+        public static readonly string DateFormat = "yyyy-MM-dd HH:mm:ss";
 
         public override string ToString()
         {
-            string format = HouseDataVersion.DataFormat;
+            string format = HouseDataVersion.DateFormat;
             // Fields go in the order id, CDate, action, VDate, which Create reads back by
             // position. The format drops milliseconds, so a round trip loses sub-second precision.
             return HouseId + "|" + CDate.ToString(format) + "|" + (int)Action + "|" + VDate.ToString(format);
